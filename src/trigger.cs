@@ -16,7 +16,7 @@ public class trigger : MonoBehaviour
 	public GameObject stoneee,livemale,deadmale;
    	public GameObject stone, stone1, stone2, stone3,elctercity;
 	public GameObject failpanel;
-	bool ads;
+	bool ads, dead;
 	
 	// Use this for initialization
 	void Start ()
@@ -57,8 +57,9 @@ public class trigger : MonoBehaviour
 	}
 	
 	void OnCollisionEnter(Collision target) {
-		if (target.gameObject.CompareTag("yes"))
+		if (target.gameObject.CompareTag("yes") && !dead)
 		{
+			dead = true;
 			livemale.SetActive(false);
 			deadmale.SetActive(true);
 			fail.Play();

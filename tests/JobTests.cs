@@ -276,6 +276,7 @@ public class JobTests
 		Assert.False(Shown("deadmale"));
 		Engine.Hit(O("player"), "yes");
 		Engine.Hit(O("player"), "yes");
+		Assert.Equal(1, Count("fail plays"));
 		Engine.Run(5);
 		Assert.Equal(1, Count("interstitial requested"));
 	}
