@@ -56,8 +56,8 @@ public class trigger : MonoBehaviour
 		}
 	}
 	
-	void OnCollisionEnter(Collision target) {
-		if (target.gameObject.CompareTag("yes") && !dead)
+	void OnCollisionEnter(Collision collision) {
+		if (collision.gameObject.CompareTag("yes") && !dead)
 		{
 			dead = true;
 			livemale.SetActive(false);
