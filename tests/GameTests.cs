@@ -10,22 +10,22 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of ../shared/PLAN.md, through the example's scenes and the stand-in's frames, then
-/// the rules that the jobs rest on.
+/// One test for each thing the game does, through the example's scenes and the stand-in's frames,
+/// then the rules that these rest on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
 
-	public JobTests()
+	public GameTests()
 	{
 		Scenes.Register();
 		Console.SetOut(output);
 		Level_complete.isnextclick = false;
 	}
 
-	static GameObject O(string name) => Engine.Find(name);
-	static bool Shown(string name) => O(name).activeSelf;
+	static GameObject Find(string name) => Engine.Find(name);
+	static bool Shown(string name) => Find(name).activeSelf;
 	int Count(string line) => Regex.Matches(output.ToString(), line).Count;
 
 	/// <summary>A fresh start in the scene, with level_number saved, and its first frame.</summary>
@@ -38,7 +38,7 @@ public class JobTests
 
 	static void Tap(string name, string method, params object[] args)
 	{
-		Engine.Send(O(name), method, args);
+		Engine.Send(Find(name), method, args);
 		Engine.Frame();
 	}
 
@@ -57,7 +57,7 @@ public class JobTests
 	public void MenuUnlocksButtonsUpToFurthestLevel()
 	{
 		Open("ui", 4);
-		var buttons = O("menu").GetComponent<gui>().Levelbtn;
+		var buttons = Find("menu").GetComponent<gui>().Levelbtn;
 		Assert.All(buttons.Take(5), b => Assert.True(b.interactable));
 		Assert.False(buttons[5].interactable);
 		Assert.Equal(Color.yellow, buttons[4].GetComponent<Image>().color);
@@ -71,7 +71,7 @@ public class JobTests
 		Tap("menu", "select", 2);
 		Tap("player", "home");
 		Assert.Equal(6, PlayerPrefs.GetInt("levelCount"));
-		Assert.True(O("button6").GetComponent<Button>().interactable);
+		Assert.True(Find("button6").GetComponent<Button>().interactable);
 	}
 
 	[Fact]
@@ -98,7 +98,7 @@ public class JobTests
 	public void SelectStoresLevelAndLoadsGameplay()
 	{
 		Open("ui");
-		Engine.Send(O("menu"), "select", 6);
+		Engine.Send(Find("menu"), "select", 6);
 		Assert.True(Shown("Loding"));
 		Assert.Equal(1, Count("sound plays"));
 		Engine.Frame();
@@ -110,7 +110,7 @@ public class JobTests
 	public void OneInterstitialAttemptPerMenu()
 	{
 		Open("ui");
-		Engine.Send(O("menu"), "select", 1);
+		Engine.Send(Find("menu"), "select", 1);
 		Tap("menu", "select", 1);
 		Assert.Equal(1, Count("interstitial requested"));
 		Assert.Equal(0, Count("interstitial shown"));
@@ -148,9 +148,9 @@ public class JobTests
 	{
 		Open("gameplay", 9);
 		Assert.True(Shown("level9"));
-		Assert.Equal(new Vector3(16, 2, -148), O("player").transform.position);
-		Assert.Equal(new Vector3(20, 0, 42), O("zoombi").transform.position);
-		Assert.Equal(Quaternion.Euler(-3, -546, 1), O("zoombi").transform.rotation);
+		Assert.Equal(new Vector3(16, 2, -148), Find("player").transform.position);
+		Assert.Equal(new Vector3(20, 0, 42), Find("zoombi").transform.position);
+		Assert.Equal(Quaternion.Euler(-3, -546, 1), Find("zoombi").transform.rotation);
 		Assert.True(Shown("invorment") && Shown("rain"));
 	}
 
@@ -182,7 +182,7 @@ public class JobTests
 		Tap("player", "instr");
 		Assert.False(Shown("instructiopanel"));
 		Assert.True(Shown("joystick"));
-		Assert.True(O("player").GetComponent<gameplay>().timerstart);
+		Assert.True(Find("player").GetComponent<gameplay>().timerstart);
 		Assert.All(Enumerable.Range(1, 15).Select(i => "cuub" + i).Append("cube"), name => Assert.False(Shown(name)));
 	}
 
@@ -190,7 +190,7 @@ public class JobTests
 	public void ExitOpensDoorThenCompletionScreen()
 	{
 		Open("gameplay");
-		Engine.Enter(O("player"), "run");
+		Engine.Enter(Find("player"), "run");
 		Assert.True(Shown("open_door") && Shown("runing") && Shown("girl_l_two"));
 		Assert.False(Shown("close_door") || Shown("dami"));
 		Engine.Run(2.9f);
@@ -207,7 +207,7 @@ public class JobTests
 		Assert.Equal("ui", Engine.scene);
 		Assert.Equal(5, PlayerPrefs.GetInt("level_number"));
 		Assert.True(Shown("levelselection"));
-		Assert.True(O("button5").GetComponent<Button>().interactable);
+		Assert.True(Find("button5").GetComponent<Button>().interactable);
 	}
 
 	[Fact]
@@ -222,9 +222,9 @@ public class JobTests
 	public void ZonesRevealTheirObjects()
 	{
 		Open("gameplay");
-		var zones = O("player").GetComponent<triger_0n>();
+		var zones = Find("player").GetComponent<triger_0n>();
 		GameObject Field(string name) => (GameObject)typeof(triger_0n).GetField(name).GetValue(zones);
-		Engine.Enter(O("player"), "upo");
+		Engine.Enter(Find("player"), "upo");
 		Assert.True(zones.stone15.activeSelf);
 		zones.stone15.SetActive(false);
 		var tags = Enumerable.Range(0, 16).Select(i => (((char)('a' + i)).ToString(), "stone" + i)).Concat(new[] { ("pfr", "stoner"),
@@ -232,14 +232,14 @@ public class JobTests
 			("sleepp1", "sleep1"), ("leve2", "stonelevel2"), ("leve12", "stonelevel_s2") });
 		foreach (var (tag, field) in tags)
 		{
-			Engine.Enter(O("player"), tag);
+			Engine.Enter(Find("player"), tag);
 			Assert.True(Field(field).activeSelf, tag);
 		}
 		Assert.False(zones.khaba_dami.activeSelf);
 		Tap("player", "instr");
-		Engine.Enter(O("player"), "inst_panel");
-		Assert.True(O("player").GetComponent<gameplay>().instructiopanel.activeSelf);
-		Assert.False(O("player").GetComponent<gameplay>().josttick.activeSelf);
+		Engine.Enter(Find("player"), "inst_panel");
+		Assert.True(Find("player").GetComponent<gameplay>().instructiopanel.activeSelf);
+		Assert.False(Find("player").GetComponent<gameplay>().josttick.activeSelf);
 		zones.door();
 		Assert.True(zones.opendoor.activeSelf);
 		Assert.False(zones.closedoor.activeSelf);
@@ -249,14 +249,14 @@ public class JobTests
 	public void HazardsAndDeath()
 	{
 		Open("gameplay");
-		var hazards = O("player").GetComponent<trigger>();
+		var hazards = Find("player").GetComponent<trigger>();
 		foreach (var (tag, shown) in new[] { ("j", hazards.stone), ("j", hazards.elctercity), ("k", hazards.stone1), ("l", hazards.stone2),
 			("i", hazards.stoneee), ("s", hazards.stone3), ("botel", hazards.botel) })
 		{
-			Engine.Enter(O("player"), tag);
+			Engine.Enter(Find("player"), tag);
 			Assert.True(shown.activeSelf, tag);
 		}
-		Engine.Hit(O("player"), "yes");
+		Engine.Hit(Find("player"), "yes");
 		Assert.True(hazards.deadmale.activeSelf && hazards.camera_show.activeSelf);
 		Assert.False(hazards.livemale.activeSelf || hazards.camera_fales.activeSelf);
 		Assert.Equal(1, Count("fail plays"));
@@ -272,10 +272,10 @@ public class JobTests
 	public void OnlyYesKillsAndADeathTriesOneInterstitial()
 	{
 		Open("gameplay");
-		Engine.Hit(O("player"), "no");
+		Engine.Hit(Find("player"), "no");
 		Assert.False(Shown("deadmale"));
-		Engine.Hit(O("player"), "yes");
-		Engine.Hit(O("player"), "yes");
+		Engine.Hit(Find("player"), "yes");
+		Engine.Hit(Find("player"), "yes");
 		Assert.Equal(1, Count("fail plays"));
 		Engine.Run(5);
 		Assert.Equal(1, Count("interstitial requested"));
@@ -285,10 +285,10 @@ public class JobTests
 	public void FollowerMovesAlongTheRoute()
 	{
 		Open("gameplay");
-		var route = O("route").GetComponent<pathHolderScript>();
+		var route = Find("route").GetComponent<pathHolderScript>();
 		Assert.Equal(new[] { "waypoint0", "waypoint1", "waypoint2" }, route.path_objs.Select(t => t.gameObject.name));
 		Assert.Equal(1, Count("gizmo line <0, 0, 10> to <10, 0, 5>"));
-		var car = O("car1");
+		var car = Find("car1");
 		car.SetActive(true);
 		Engine.Run(1);
 		Assert.True(Vector3.Distance(new Vector3(0, 0, 5), car.transform.position) < 1e-3f);
@@ -302,7 +302,7 @@ public class JobTests
 	public void FollowerWrapsToFirstWaypoint()
 	{
 		Open("gameplay");
-		var car = O("car1");
+		var car = Find("car1");
 		car.SetActive(true);
 		car.GetComponent<pathtofollow>().CurrentWayPointID = 2;
 		car.transform.position = new Vector3(20, 0, 1);
@@ -314,15 +314,15 @@ public class JobTests
 	public void ArrowFacesTheLevelsPointer()
 	{
 		Open("gameplay", 3);
-		var arrow = O("arrow").transform;
-		Assert.Equal(Quaternion.LookRotation(O("pointer3").transform.position - arrow.position), arrow.rotation);
+		var arrow = Find("arrow").transform;
+		Assert.Equal(Quaternion.LookRotation(Find("pointer3").transform.position - arrow.position), arrow.rotation);
 	}
 
 	[Fact]
 	public void TypewriterShowsOneMoreCharacterEachStepUpToTheWholeText()
 	{
 		Open("gameplay");
-		var text = O("TextArea").GetComponent<Text>();
+		var text = Find("TextArea").GetComponent<Text>();
 		Engine.Run(0.5f);
 		Assert.Equal("Reac", text.text);
 		Engine.Run(2);
